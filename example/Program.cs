@@ -80,7 +80,7 @@ public static class Program
 	}
 
 	/// <summary>The screen as text: each active object on the screen with a label, sprite, slider,
-	/// panel alpha, disabled button or tween to show, indented under its parent. An object slid
+	/// panel alpha, disabled button or playing tween to show, indented under its parent. An object slid
 	/// 300 units or more away (a dialog waiting off the screen) is not on it.</summary>
 	static void Show()
 	{
@@ -110,10 +110,10 @@ public static class Program
 				{
 					text += " (disabled)";
 				}
-				else if (c is UITweener && (((UITweener)c).enabled || ((UITweener)c).tweenFactor > 0))
+				else if (c is UITweener && ((UITweener)c).enabled)
 				{
 					UITweener tween = (UITweener)c;
-					text += " " + c.GetType().Name + (tween.direction > 0 ? " forward " : " reverse ") + (tween.tweenFactor * 100).ToString("0") + "%" + (tween.enabled ? " playing" : "");
+					text += " " + c.GetType().Name + (tween.direction > 0 ? " forward " : " reverse ") + (tween.tweenFactor * 100).ToString("0") + "%";
 				}
 			}
 			if (text != "")
