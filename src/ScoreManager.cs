@@ -280,9 +280,9 @@ public class ScoreManager : MonoBehaviour
         data.DecreaseLikePerSec = DecreaseLikePerSec;
         data.pinkRateX = pinkRateX;
 
-        // Copies the first Length-1 pink entries; the lists must hold at least that many, or
-        // indexing throws.
-        for (int i = 0; i < likeFactories01.Length-1; i++)
+        // Copies one pink entry per factory; the lists must hold at least that many, or indexing
+        // throws.
+        for (int i = 0; i < likeFactories01.Length; i++)
         {
             data.list_PricePink.Insert(i, list_PricePink[i]);
             data.list_itemLevelPink.Insert(i, list_itemLevelPink[i]);
@@ -350,8 +350,8 @@ public class ScoreManager : MonoBehaviour
             tutorial_Orange = data.tutorial_Orange;
             saveTimePause = data.saveTimePause;
             orangeCurrent = data.orangeCurrent;
-            // Uses the same Length-1 count as GameSave, so it reads only what was written.
-            for (int i = 0; i < likeFactories01.Length-1; i++)
+            // Uses the same count as GameSave, so it reads only what was written.
+            for (int i = 0; i < likeFactories01.Length; i++)
             {
                 list_PricePink[i] = data.list_PricePink[i];
                 list_itemLevelPink[i] = data.list_itemLevelPink[i];

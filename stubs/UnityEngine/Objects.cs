@@ -10,7 +10,7 @@ namespace UnityEngine
 {
 	public class Object
 	{
-		public string name;
+		public virtual string name { get; set; }
 
 		public override string ToString()
 		{
@@ -123,6 +123,13 @@ namespace UnityEngine
 		internal bool awoken;
 
 		public GameObject gameObject { get; internal set; }
+
+		/// <summary>The object's name.</summary>
+		public override string name
+		{
+			get { return gameObject.name; }
+			set { gameObject.name = value; }
+		}
 
 		public Transform transform
 		{
