@@ -325,11 +325,10 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		public bool mute;
-		public AudioClip lastPlayed;
 
+		/// <summary>Nothing to play: there is no sound device.</summary>
 		public void PlayOneShot(AudioClip clip)
 		{
-			lastPlayed = clip;
 		}
 	}
 
