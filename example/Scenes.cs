@@ -314,7 +314,7 @@ public static class Scenes
 	static UIPanel ShopPanel(string name, Transform ui, out GameObject grid)
 	{
 		UIPanel panel = Add<UIPanel>(name, ui, false);
-		Slide(panel.gameObject, new Vector3(0, -400, 0), new Vector3(0, 0, 0), 0.25f);
+		Slide(panel.gameObject, new Vector3(0, -250, 0), new Vector3(0, 0, 0), 0.25f);
 		grid = Obj("grid", panel.transform);
 		return panel;
 	}
