@@ -16,6 +16,7 @@ namespace UnityEngine
 		public const int FramesPerSecond = 60;
 
 		static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
+		static readonly Dictionary<Tuple<Type, string, int>, MethodInfo> methods = new Dictionary<Tuple<Type, string, int>, MethodInfo>();
 		static List<GameObject> objects = new List<GameObject>();
 		static bool loading;
 		internal static string levelToLoad;
@@ -195,16 +196,28 @@ namespace UnityEngine
 		/// <summary>Calls the named method of a behaviour, private or public, if it has one.</summary>
 		static void Send(MonoBehaviour behaviour, string methodName, params object[] args)
 		{
-			for (Type type = behaviour.GetType(); type != typeof(MonoBehaviour); type = type.BaseType)
+			MethodInfo method = Method(behaviour.GetType(), methodName, args.Length);
+			if (method != null)
 			{
-				MethodInfo method = type.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
-					.FirstOrDefault(m => m.Name == methodName && m.GetParameters().Length == args.Length);
-				if (method != null)
-				{
-					Call(() => { method.Invoke(behaviour, args); return true; });
-					return;
-				}
+				Call(() => { method.Invoke(behaviour, args); return true; });
 			}
+		}
+
+		/// <summary>The method looked up once a type, as Unity does, since Update is sent every frame.</summary>
+		static MethodInfo Method(Type behaviourType, string methodName, int argumentCount)
+		{
+			Tuple<Type, string, int> key = Tuple.Create(behaviourType, methodName, argumentCount);
+			MethodInfo method;
+			if (!methods.TryGetValue(key, out method))
+			{
+				for (Type type = behaviourType; method == null && type != typeof(MonoBehaviour); type = type.BaseType)
+				{
+					method = type.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+						.FirstOrDefault(m => m.Name == methodName && m.GetParameters().Length == argumentCount);
+				}
+				methods[key] = method;
+			}
+			return method;
 		}
 
 		static List<MonoBehaviour> Behaviours()
