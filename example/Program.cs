@@ -10,7 +10,7 @@ public static class Program
 {
 	public static void Main()
 	{
-		string dataPath = Environment.GetEnvironmentVariable("LOOPLIKE_DATA");
+		string dataPath = Environment.GetEnvironmentVariable("GAME_DATA");
 		if (dataPath != null)
 		{
 			Application.persistentDataPath = dataPath;
@@ -79,9 +79,10 @@ public static class Program
 		return true;
 	}
 
-	/// <summary>The screen as text: each active object on the screen with a label, sprite, slider,
-	/// panel alpha, disabled button or playing tween to show, indented under its parent. An object slid
-	/// 300 units or more away (a dialog waiting off the screen) is not on it.</summary>
+	/// <summary>The screen as text: each active object on the screen with a label, sprite, texture,
+	/// slider, panel alpha, muted sound, sorting layer, disabled button or playing tween to show,
+	/// indented under its parent. An object slid 300 units or more away (a dialog waiting off the
+	/// screen) is not on it.</summary>
 	static void Show()
 	{
 		Console.WriteLine("screen (total " + ScoreManager.like_Total.ToString("#,0") + " likes):");
@@ -97,6 +98,18 @@ public static class Program
 				else if (c is UISprite && !string.IsNullOrEmpty(((UISprite)c).spriteName))
 				{
 					text += " [" + ((UISprite)c).spriteName + "]";
+				}
+				else if (c is UITexture && ((UITexture)c).mainTexture != null)
+				{
+					text += " [" + ((UITexture)c).mainTexture.name + "]";
+				}
+				else if (c is AudioSource && ((AudioSource)c).mute)
+				{
+					text += " (muted)";
+				}
+				else if (c is Renderer && ((Renderer)c).sortingLayerName != null)
+				{
+					text += " layer " + ((Renderer)c).sortingLayerName + " order " + ((Renderer)c).sortingOrder;
 				}
 				else if (c is UISlider)
 				{

@@ -265,7 +265,7 @@ public static class Scenes
 
 		// The heart's panel, the shop tips, the exit dialog and the promotions.
 		nav.heartCollectPanel = Add<UIPanel>("HeartCollectPanel", ui, false);
-		Slide(nav.heartCollectPanel.gameObject, new Vector3(0, -400, 0), new Vector3(0, 0, 0), 0.25f);
+		Slide(nav.heartCollectPanel.gameObject, new Vector3(0, 0, 0), new Vector3(0, 0, 0), 0.25f).from = new Vector3(0, -400, 0);
 		score.picHeartBig = Add<UISlider>("heartBig", nav.heartCollectPanel.transform).gameObject;
 		nav.desc_informationPanel = Add<UIPanel>("ShopTipPanel", ui, false);
 		Slide(nav.desc_informationPanel.gameObject, new Vector3(0, 300, 0), new Vector3(0, 0, 0), 0.3f);

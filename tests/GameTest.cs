@@ -37,7 +37,7 @@ public abstract class GameTest
 			}
 			field.Key.SetValue(null, value);
 		}
-		Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "looplike-tests", Guid.NewGuid().ToString());
+		Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString());
 		Scenes.Register();
 	}
 

@@ -247,7 +247,7 @@ namespace UnityEngine
 		{
 			get
 			{
-				string path = dataPath ?? Path.Combine(Path.GetTempPath(), "looplike");
+				string path = dataPath ?? Path.Combine(Path.GetTempPath(), "game-data");
 				Directory.CreateDirectory(path);
 				return path;
 			}
