@@ -136,7 +136,9 @@ public class LikeManager : MonoBehaviour {
 			effectHeartB.SetActive (false);
 		}else if(input >= 18 && input <= 34) {
 			effectSunA.SetActive (true);
+			effectHeartB.SetActive (false);
 		}else if(input > 34) {
+			effectSunA.SetActive (false);
 			effectHeartB.SetActive (true);
 		}
 
@@ -171,6 +173,7 @@ public class LikeManager : MonoBehaviour {
 				countTime = 0;
 				numMultipleCombo = 1;
 				effectSunA.SetActive(false);
+				effectHeartB.SetActive(false);
 				sprite_bg.GetComponent<SpriteRenderer>().color = Color.white;
 				heart_Panel.GetComponent<UIPanel>().alpha = 1.0f;
 				dock_Panel.GetComponent<UIPanel>().alpha = 1.0f;

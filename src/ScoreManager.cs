@@ -207,10 +207,10 @@ public class ScoreManager : MonoBehaviour
         // Displayed rate: recent taps, plus pink income times the pink multiplier, less the
         // decrease.
         likePerSec = baseLikePerSec + (bonusLikePerSec * pinkRateX) - DecreaseLikePerSec;
-        // Only passive income accrues here; taps are added in IncrementLike. One sixtieth is added
-        // per frame, so a full second's rate is earned at 60 frames per second. Example: bonus 30,
-        // pinkRateX 2 and decrease 0 give 1 like per frame.
-        like_Total = like_Total + ((bonusLikePerSec * pinkRateX) -DecreaseLikePerSec)/60 ;
+        // Only passive income accrues here; taps are added in IncrementLike. Each frame adds its
+        // share of a second, so a full second's rate is earned at any frame rate. Example: bonus
+        // 30, pinkRateX 2 and decrease 0 give 1 like per frame at 60 frames per second.
+        like_Total = like_Total + ((bonusLikePerSec * pinkRateX) -DecreaseLikePerSec) * Time.deltaTime ;
     }
     public void UpdateText()
     {
@@ -317,8 +317,15 @@ public class ScoreManager : MonoBehaviour
             // The binder rejects any type outside the save layout before it is created.
             bf.Binder = new PlayerDataBinder();
             FileStream file = File.Open(Application.persistentDataPath + "/DB_looplike.dat", FileMode.Open);
-            PlayerData data = (PlayerData)bf.Deserialize(file);
-            file.Close();
+            PlayerData data;
+            try
+            {
+                data = (PlayerData)bf.Deserialize(file);
+            }
+            finally
+            {
+                file.Close();
+            }
             like_Total = data.like_Total;
             likePerSec = data.likePerSec;
             likePerTouch = data.likePerTouch;
@@ -376,7 +383,7 @@ public class ScoreManager : MonoBehaviour
                 list_PriceBlue[i] = data.list_PriceBlue[i];
                 list_itemLevelBlue[i] = data.list_itemLevelBlue[i];
                 list_PriceItemBlue[i].text = ChangeUnit.setLike_1(list_PriceBlue[i]);
-                lbl_itemLevelBlue[i].text = list_itemLevelBlue[i].ToString();
+                lbl_itemLevelBlue[i].text = list_itemLevelBlue[i].ToString() + "/3";
 
                 touchFactories03[i].level = list_itemLevelBlue[i];
             }

@@ -2,11 +2,11 @@ using UnityEngine;
 
 public class SpawnMulText : MonoBehaviour 
 {
+    float startY;
     void Update()
     {
-        float y = transform.position.y;
         transform.Translate(new Vector3(0f, 0.01f, 0f));
-        if (transform.localPosition.y > y + 20f)
+        if (transform.localPosition.y > startY + 20f)
         {
             Destroy();
             return;
@@ -20,6 +20,7 @@ public class SpawnMulText : MonoBehaviour
         float x = Random.Range(80f, -80f);
         float y = Random.Range(60f, -160f);
         transform.localPosition = new Vector3(x, y, 0f);
+        startY = y;
         gameObject.SetActive(true);
     }
     public void Destroy()

@@ -108,11 +108,12 @@ public class controlHandPush : MonoBehaviour
     }
     /// <summary>
     /// Spawns total_hand + 1 icons, since duration starts at 0 and the test is &lt;=. Example:
-    /// income 50 gives 3 icons 0.9 s apart. duration is shared, so a run that outlasts the 2 s
-    /// interval shares its count with the next one.
+    /// income 50 gives 3 icons 0.9 s apart. Each run keeps its own count, so a run that outlasts
+    /// the 2 s interval still gives its full number beside the next one.
     /// </summary>
     IEnumerator CountDown(int total_hand,float frequency)
     {
+        int duration = 0;
         while (duration <= total_hand)
         {
             yield return new WaitForSeconds(frequency);

@@ -350,7 +350,9 @@ public class controlNGUI: MonoBehaviour
 	IEnumerator WaitTweenDown(float waitTime)
     {
 		yield return new WaitForSeconds(waitTime);
-		disablePanel();
+		// A dock opened within the wait stays open.
+		if(boolToggle == true)
+			disablePanel();
 		manageGameSave.GameSave ();
 	}
 	

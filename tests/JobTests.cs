@@ -87,17 +87,25 @@ public class JobTests : GameTest, IDisposable
 		}
 		// Six taps at x1, the seventh at x2 (more if the lucky x20 came).
 		Assert.True(ScoreManager.like_Total >= 8);
-		Assert.Contains(Engine.Objects, go => go.name == "x2(Clone)" || go.name == "x3(Clone)");
+		GameObject text = Engine.Objects.First(go => go.name == "x2(Clone)" || go.name == "x3(Clone)");
 		Assert.Contains(Engine.Objects, go => go.name == "likeFlyUp(Clone)" && go.activeSelf);
+		// The text rises 4 a frame from wherever it was placed and goes once 20 higher.
+		Engine.Run(4);
+		Assert.Contains(text, Engine.Objects);
+		Engine.Run(2);
+		Assert.DoesNotContain(text, Engine.Objects);
 		Assert.Equal(0.7f, Object("HeartPanel").GetComponent<UIPanel>().alpha);
 		Wait(2.5);
 		Assert.Equal(1, likes.numMultipleCombo);
 		Assert.Equal(1f, Object("HeartPanel").GetComponent<UIPanel>().alpha);
 	}
 
-	[Fact]
-	public void PinkItemsEarnLikesEverySecond()
+	[Theory]
+	[InlineData(60)]
+	[InlineData(30)]
+	public void PinkItemsEarnLikesEverySecond(int framesPerSecond)
 	{
+		Engine.FramesPerSecond = framesPerSecond;
 		StartGame();
 		Find<ScoreManager>().likeFactories01[0].level = 20;
 		ScoreManager.pinkRateX = 2;

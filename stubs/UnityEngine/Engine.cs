@@ -9,11 +9,11 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-	/// <summary>The host's side of the engine: scenes, frames (60 a second of scene time), the back
-	/// key and the application's pause.</summary>
+	/// <summary>The host's side of the engine: scenes, frames (FramesPerSecond a second of scene
+	/// time), the back key and the application's pause.</summary>
 	public static class Engine
 	{
-		public const int FramesPerSecond = 60;
+		public static int FramesPerSecond = 60;
 
 		static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
 		static readonly Dictionary<Tuple<Type, string, int>, MethodInfo> methods = new Dictionary<Tuple<Type, string, int>, MethodInfo>();
@@ -89,20 +89,14 @@ namespace UnityEngine
 		}
 
 		/// <summary>One frame: Start before a behaviour's first Update, Update of enabled
-		/// behaviours, then due coroutines and invokes; a level asked for loads at its end.</summary>
+		/// behaviours, then due coroutines and invokes; a level asked for loads and starts at its
+		/// end.</summary>
 		static void Frame()
 		{
 			frame++;
 			time = (double)frame / FramesPerSecond;
 			List<MonoBehaviour> behaviours = Behaviours();
-			foreach (MonoBehaviour behaviour in behaviours)
-			{
-				if (!behaviour.started && Runs(behaviour))
-				{
-					behaviour.started = true;
-					Send(behaviour, "Start");
-				}
-			}
+			StartNew(behaviours);
 			foreach (MonoBehaviour behaviour in behaviours)
 			{
 				if (behaviour.started && Runs(behaviour))
@@ -142,6 +136,20 @@ namespace UnityEngine
 				string sceneName = levelToLoad;
 				levelToLoad = null;
 				Load(sceneName);
+				// The new scene starts before the host acts on it, as its first frame would.
+				StartNew(Behaviours());
+			}
+		}
+
+		static void StartNew(List<MonoBehaviour> behaviours)
+		{
+			foreach (MonoBehaviour behaviour in behaviours)
+			{
+				if (!behaviour.started && Runs(behaviour))
+				{
+					behaviour.started = true;
+					Send(behaviour, "Start");
+				}
 			}
 		}
 
