@@ -13,7 +13,6 @@ public class controlHandPush : MonoBehaviour
     public LikeFlyUp like;
     public Queue<FallingLike> fallQueue;
     public Queue<LikeFlyUp> likeQueue;
-    int duration;
     int total_time;
     public LikeManager _likeManager;
 
